@@ -1,0 +1,21 @@
+using System;
+using UnityEngine;
+
+[System.Serializable]
+public class game_over : MonoBehaviour
+{
+	public float timer;
+	
+	public Texture frame;
+
+	
+	public new void OnGUI()
+	{
+		this.timer += Time.deltaTime;
+		GUI.DrawTexture(new Rect(0f, 0f, (float)Screen.width, (float)Screen.height), this.frame);
+		// Loads level 7 once timer exceeds 3 seconds.
+		if(!(this.timer <= 3)){
+			Application.LoadLevel(7);
+		}
+	}
+}

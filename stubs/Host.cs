@@ -24,7 +24,7 @@ namespace UnityEngine
         public static readonly HashSet<string> buttonsHeld = new HashSet<string>();
 
         // The point of this frame's tap, origin top left, or null.
-        public static (float x, float y)? tap;
+        internal static (float x, float y)? tap;
         internal static bool tapUsed;
 
         public static int touchCount => tap == null ? 0 : 1;

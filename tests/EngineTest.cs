@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -21,6 +22,11 @@ public abstract class EngineTest
 
     protected static T Add<T>(string tag = "Untagged") where T : Component =>
         new GameObject { tag = tag }.AddComponent<T>();
+
+    protected static Collider Player() => Add<Collider>("Player");
+
+    protected static Texture[] Frames(string set, int count) =>
+        Enumerable.Range(0, count).Select(i => new Texture { name = set + i }).ToArray();
 
     protected static GUI.Drawn Drawn(string content) => GUI.drawn.Find(d => d.content == content);
 }

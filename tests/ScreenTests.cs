@@ -6,9 +6,6 @@ public class ScreenTests : EngineTest
 {
     static readonly (float, float) Touch = (600, 400);
 
-    static Texture[] Frames(string set, int count) =>
-        Enumerable.Range(0, count).Select(i => new Texture { name = set + i }).ToArray();
-
     [Fact]
     public void DiaryShowsTheSavedLevelsLineAndATouchLoadsIt()
     {
@@ -73,8 +70,6 @@ public class ScreenTests : EngineTest
         Engine.Frame();
         Assert.Empty(GUI.drawn);
     }
-
-    static Collider Player() => Add<Collider>("Player");
 
     // A tap, then a frame that draws what it changed.
     static void Press(string name)

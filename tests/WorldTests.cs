@@ -4,11 +4,6 @@ using Xunit;
 
 public class WorldTests : EngineTest
 {
-    static Collider Player() => Add<Collider>("Player");
-
-    static Texture[] Frames(int count) =>
-        Enumerable.Range(0, count).Select(i => new Texture { name = "f" + i }).ToArray();
-
     // Where the rotation points the object's forward (+z).
     static Vector3 Aim(Transform t) => t.rotation * new Vector3(0, 0, 1);
 
@@ -155,7 +150,7 @@ public class WorldTests : EngineTest
     public void AnimatedWallStopsOncePastFrame29AndShorterOnesLoop()
     {
         animated_wall wall = Add<Renderer>().gameObject.AddComponent<animated_wall>();
-        wall.frames = Frames(40);
+        wall.frames = Frames("f", 40);
         Engine.Frame(4.9f);
         Assert.Equal("f29", wall.renderer.material.mainTexture.name);
         Assert.False(wall.finish);
@@ -165,7 +160,7 @@ public class WorldTests : EngineTest
         Assert.True(wall.finish);
         Assert.Equal("f30", wall.renderer.material.mainTexture.name);
 
-        wall.frames = Frames(30);
+        wall.frames = Frames("f", 30);
         wall.finish = false;
         Engine.Frame(0.5f);
         Assert.Equal("f9", wall.renderer.material.mainTexture.name);
@@ -176,7 +171,7 @@ public class WorldTests : EngineTest
     public void AttackDropsDistanceEvery2SecondsAndShowsTheSecondSetUnder70()
     {
         losing attack = Add<Renderer>().gameObject.AddComponent<losing>();
-        attack.frames = Frames(4);
+        attack.frames = Frames("f", 4);
         attack.frames2 = new[] { new Texture { name = "close" } };
         Collider player = Player();
         Engine.Frame(1.5f);

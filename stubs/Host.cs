@@ -60,10 +60,7 @@ namespace UnityEngine
 
     public class GUISkin : Object
     {
-        readonly Dictionary<string, GUIStyle> styles = new Dictionary<string, GUIStyle>();
-
-        public GUIStyle GetStyle(string styleName) =>
-            styles.TryGetValue(styleName, out var style) ? style : styles[styleName] = new GUIStyle { name = styleName };
+        public GUIStyle GetStyle(string styleName) => new GUIStyle { name = styleName };
     }
 
     public static class GUI

@@ -116,15 +116,15 @@ namespace UnityEngine
             Input.tap = tap;
             Input.tapUsed = false;
             GUI.drawn.Clear();
-            foreach (string message in new[] { "Start", "Update", "FixedUpdate", "LateUpdate", "OnGUI" })
-                foreach (GameObject o in GameObject.live.ToArray())
-                    foreach (Component c in o.components.ToArray())
-                        if (o.activeSelf && c is MonoBehaviour { enabled: true } script && !(message == "Start" && script.started))
-                        {
-                            if (message == "Start")
-                                script.started = true;
-                            Send(script, message);
-                        }
+            foreach (MonoBehaviour script in LiveScripts())
+                if (!script.started)
+                {
+                    script.started = true;
+                    Send(script, "Start");
+                }
+            foreach (string message in new[] { "Update", "FixedUpdate", "LateUpdate", "OnGUI" })
+                foreach (MonoBehaviour script in LiveScripts())
+                    Send(script, message);
             Input.tap = null;
         }
 
@@ -149,6 +149,15 @@ namespace UnityEngine
             Input.buttonsHeld.Clear();
             Time.time = 0;
             GUI.drawn.Clear();
+        }
+
+        // The enabled scripts on the active objects, each object looked at as the pass reaches it.
+        static IEnumerable<MonoBehaviour> LiveScripts()
+        {
+            foreach (GameObject o in GameObject.live.ToArray())
+                foreach (Component c in o.components.ToArray())
+                    if (o.activeSelf && c is MonoBehaviour { enabled: true } script)
+                        yield return script;
         }
 
         internal static void Send(Component target, string message) =>

@@ -50,7 +50,7 @@ public class dying_efect : MonoBehaviour
 					GUI.DrawTexture(new Rect(0f, 0f, (float)Screen.width, (float)Screen.height), this.frames3[index]);
 				}
 				else{
-					if(!(dist >= 2)){
+					if(!(dist >= 2) && Event.current.type == EventType.Repaint){
 						this.sceneFadeInOut.EndScene();
 					}
 				}

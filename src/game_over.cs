@@ -11,7 +11,10 @@ public class game_over : MonoBehaviour
 	
 	public new void OnGUI()
 	{
-		this.timer += Time.deltaTime;
+		// OnGUI runs for each GUI event; the repaint comes once a frame.
+		if(Event.current.type == EventType.Repaint){
+			this.timer += Time.deltaTime;
+		}
 		GUI.DrawTexture(new Rect(0f, 0f, (float)Screen.width, (float)Screen.height), this.frame);
 		// Loads level 7 once timer exceeds 3 seconds.
 		if(!(this.timer <= 3)){

@@ -63,6 +63,16 @@ namespace UnityEngine
         public GUIStyle GetStyle(string styleName) => new GUIStyle { name = styleName };
     }
 
+    public enum EventType { Layout, Repaint }
+
+    // The GUI event that OnGUI is running for. The stand-in's one OnGUI pass a frame is the frame's
+    // repaint, and it takes the tap too; the engine also sends OnGUI for layout.
+    public class Event
+    {
+        public static Event current = new Event();
+        public EventType type;
+    }
+
     public static class GUI
     {
         // One thing drawn: a "button", "label" or "texture", with its style name, text or texture name.
@@ -115,6 +125,7 @@ namespace UnityEngine
             Time.time += deltaTime;
             Input.tap = tap;
             Input.tapUsed = false;
+            Event.current.type = EventType.Repaint;
             GUI.drawn.Clear();
             foreach (MonoBehaviour script in LiveScripts())
                 if (!script.started)

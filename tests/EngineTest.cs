@@ -28,5 +28,12 @@ public abstract class EngineTest
     protected static Texture[] Frames(string set, int count) =>
         Enumerable.Range(0, count).Select(i => new Texture { name = set + i }).ToArray();
 
+    // The engine sends OnGUI for the layout event too, more than once a frame.
+    protected static void LayoutPass(System.Action onGUI)
+    {
+        Event.current.type = EventType.Layout;
+        onGUI();
+    }
+
     protected static GUI.Drawn Drawn(string content) => GUI.drawn.Find(d => d.content == content);
 }

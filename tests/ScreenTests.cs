@@ -190,9 +190,13 @@ public class ScreenTests : EngineTest
     [Fact]
     public void GameOverLoadsLevel7After3Seconds()
     {
-        Add<game_over>().frame = new Texture { name = "over" };
+        game_over over = Add<game_over>();
+        over.frame = new Texture { name = "over" };
         for (int i = 0; i < 3; i++)
+        {
             Engine.Frame(1);
+            LayoutPass(over.OnGUI);
+        }
         Assert.Equal(new Rect(0, 0, 1200, 800), Drawn("over").rect);
         Assert.Null(Application.loadedLevel);
         Engine.Frame(0.01f);
@@ -219,9 +223,14 @@ public class ScreenTests : EngineTest
         Assert.Null(Application.loadedLevel);
 
         player.position = new Vector3(1, 0, 1);
-        for (int i = 0; i < 40 && Application.loadedLevel == null; i++)
+        int frames = 0;
+        for (; frames < 40 && Application.loadedLevel == null; frames++)
+        {
             Engine.Frame(0.1f);
+            LayoutPass(effect.OnGUI);
+        }
         Assert.Equal(11, Application.loadedLevel);
+        Assert.Equal(19, frames); // as many as with no layout pass: one fade step a frame
         Assert.True(fade.enabled && fade.color.a >= 0.95f);
     }
 

@@ -9,14 +9,14 @@ public class SceneFadeInOut : MonoBehaviour
 	private bool sceneStarting = true;      // Whether or not the scene is still fading in.
 	
 	
-	public new void Awake()
+	public void Awake()
 	{
 		// Set the texture so that it is the the size of the screen and covers it.
 		this.guiTexture.pixelInset = new Rect(0f, 0f, (float)Screen.width, (float)Screen.height);
 	}
 	
 	
-	public new void Update()
+	public void Update()
 	{
 		// If the scene is starting...
 		if (this.sceneStarting)
@@ -31,21 +31,21 @@ public class SceneFadeInOut : MonoBehaviour
 	/// Each call moves the colour a fraction fadeSpeed * deltaTime of the remaining way, so alpha
 	/// nears zero but never reaches it. At 1.5 and 60 fps, alpha goes 1 to 0.975 in one frame.
 	/// </summary>
-	public new void FadeToClear()
+	public void FadeToClear()
 	{
 		// Lerp the colour of the texture between itself and transparent.
 		this.guiTexture.color = Color.Lerp(this.guiTexture.color, Color.clear, this.fadeSpeed * Time.deltaTime);
 	}
 	
 	
-	public new void FadeToBlack()
+	public void FadeToBlack()
 	{
 		// Lerp the colour of the texture between itself and black.
 		this.guiTexture.color = Color.Lerp(this.guiTexture.color, Color.black, this.fadeSpeed * Time.deltaTime);
 	}
 	
 	
-	public new void StartScene()
+	public void StartScene()
 	{
 		// Fade the texture to clear.
 		this.FadeToClear();
@@ -68,7 +68,7 @@ public class SceneFadeInOut : MonoBehaviour
 	/// Must be called every frame until alpha reaches 0.95, because each call advances the fade by
 	/// only one step.
 	/// </summary>
-	public new void EndScene()
+	public void EndScene()
 	{
 		// Make sure the texture is enabled.
 		this.guiTexture.enabled = true;

@@ -17,12 +17,12 @@ public class animate : MonoBehaviour
 	protected float startHeight;
 
 	
-	public new void Start()
+	public void Start()
 	{
 		this.startHeight = this.transform.localPosition.y; 	}
 
 	
-	public new void FixedUpdate()
+	public void FixedUpdate()
 	{
 		this.angle += this.speed * Time.deltaTime;
 		// Keeps angle within one cycle.

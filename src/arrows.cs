@@ -18,7 +18,7 @@ public class arrows : MonoBehaviour
 	public bool smooth = true;
 	
 	
-	public new void LateUpdate()
+	public void LateUpdate()
 	{
 		bool t = true;
 		// Both keys held points at the door. If only one key is held, the pointer aims at the

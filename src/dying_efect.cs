@@ -21,14 +21,14 @@ public class dying_efect : MonoBehaviour
 	public float lastDist;
 
 	
-	public new void Start()
+	public void Start()
 	{
 		// The distance is measured to the "Player"-tagged object.
 		this.enemy = GameObject.FindWithTag("Player");
 	}
 
 	
-	public new void OnGUI()
+	public void OnGUI()
 	{
 		float dist = (this.transform.position - this.enemy.transform.position).magnitude;
 		int index;

@@ -9,7 +9,7 @@ public class game_over : MonoBehaviour
 	public Texture frame;
 
 	
-	public new void OnGUI()
+	public void OnGUI()
 	{
 		// OnGUI runs for each GUI event; the repaint comes once a frame.
 		if(Event.current.type == EventType.Repaint){

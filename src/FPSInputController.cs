@@ -11,7 +11,7 @@ public class FPSInputController : MonoBehaviour
 	// Use this for initialization
 	public virtual void Awake()
 	{
-		motor = (CharacterMotor)GetComponent(typeof(CharacterMotor));
+		motor = GetComponent<CharacterMotor>();
 	}
 
 	// Update is called once per frame

@@ -12,7 +12,7 @@ public class SceneFadeInOut : MonoBehaviour
 	public void Awake()
 	{
 		// Set the texture so that it is the the size of the screen and covers it.
-		this.guiTexture.pixelInset = new Rect(0f, 0f, (float)Screen.width, (float)Screen.height);
+		this.guiTexture.pixelInset = new Rect(0f, 0f, Screen.width, Screen.height);
 	}
 	
 	

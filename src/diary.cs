@@ -32,13 +32,13 @@ public class diary : MonoBehaviour
             // starts the load.
             if (Input.touchCount > 0)
             {
-                GUI.Label(new Rect(((float)0), ((float)0), ((float)this.x), ((float)this.y)), "LOADING...");
+                GUI.Label(new Rect(0, 0, this.x, this.y), "LOADING...");
                 Application.LoadLevel(PlayerPrefs.GetInt("Level"));
             }
             else
             {
                 GUI.Label(
-                    new Rect(((float)0), ((float)0), ((float)this.x), ((float)this.y)), 
+                    new Rect(0, 0, this.x, this.y), 
                     "I wake up to find myself in some kind of school... \n\n\n\n <touch>");
             }
         }
@@ -46,13 +46,13 @@ public class diary : MonoBehaviour
         {
             if (Input.touchCount > 0)
             {
-                GUI.Label(new Rect(((float)0), ((float)0), ((float)this.x), ((float)this.y)), "LOADING...");
+                GUI.Label(new Rect(0, 0, this.x, this.y), "LOADING...");
                 Application.LoadLevel(PlayerPrefs.GetInt("Level"));
             }
             else
             {
                 GUI.Label(
-                    new Rect(((float)0), ((float)0), ((float)this.x), ((float)this.y)), 
+                    new Rect(0, 0, this.x, this.y), 
                     "There is something wrong with this school... it's getting darker.... \n\n\n\n <touch>");
             }
         }
@@ -60,13 +60,13 @@ public class diary : MonoBehaviour
         {
             if (Input.touchCount > 0)
             {
-                GUI.Label(new Rect(((float)0), ((float)0), ((float)this.x), ((float)this.y)), "LOADING...");
+                GUI.Label(new Rect(0, 0, this.x, this.y), "LOADING...");
                 Application.LoadLevel(PlayerPrefs.GetInt("Level"));
             }
             else
             {
                 GUI.Label(
-                    new Rect(((float)0), ((float)0), ((float)this.x), ((float)this.y)), 
+                    new Rect(0, 0, this.x, this.y), 
                     "I need to get out of here..... no matter what! \n\n\n\n <touch>");
             }
         }
@@ -74,13 +74,13 @@ public class diary : MonoBehaviour
         {
             if (Input.touchCount > 0)
             {
-                GUI.Label(new Rect(((float)0), ((float)0), ((float)this.x), ((float)this.y)), "LOADING...");
+                GUI.Label(new Rect(0, 0, this.x, this.y), "LOADING...");
                 Application.LoadLevel(PlayerPrefs.GetInt("Level"));
             }
             else
             {
                 GUI.Label(
-                    new Rect(((float)0), ((float)0), ((float)this.x), ((float)this.y)), 
+                    new Rect(0, 0, this.x, this.y), 
                     "Where am I? ....Is this a dream, or maybe a nightmare! \n\n\n\n <touch>");
             }
         }
@@ -89,12 +89,12 @@ public class diary : MonoBehaviour
             // Level 10 is the last entry. A touch here loads scene 9 instead of the stored level.
             if (Input.touchCount > 0)
             {
-                GUI.Label(new Rect(((float)0), ((float)0), ((float)this.x), ((float)this.y)), "THE END.");
+                GUI.Label(new Rect(0, 0, this.x, this.y), "THE END.");
                 Application.LoadLevel(9);
             }
             else
             {
-                GUI.Label(new Rect(((float)0), ((float)0), ((float)this.x), ((float)this.y)), " Will I ever get out of this? \n\n\n\n <touch>");
+                GUI.Label(new Rect(0, 0, this.x, this.y), " Will I ever get out of this? \n\n\n\n <touch>");
             }
         }
         else

@@ -26,7 +26,7 @@ public class diary1 : MonoBehaviour
 		if (Input.touchCount > 0)
 		{
 			GUI.Label(
-				new Rect(((float)0), ((float)0), ((float)this.x), ((float)this.y)), 
+				new Rect(0, 0, this.x, this.y), 
 				"GAME DESIGNER : Sam Carter \n TESTER : Lee Morgan \n Thanks To \n My family and friends who helped me to finish this game\n special thanks to: \n Alex Rivers (CodeName: NightOwl) \n www.turbosquid.com and their users and \n www.freesfx.co.uk for thier free fx sounds.");
 			// "Level" is saved as 7 before scene num loads, so Continue and the diary both resume
 			// at level 7.
@@ -36,7 +36,7 @@ public class diary1 : MonoBehaviour
 		else
 		{
 			GUI.Label(
-				new Rect(((float)0), ((float)0), ((float)this.x), ((float)this.y)), 
+				new Rect(0, 0, this.x, this.y), 
 				"GAME DESIGNER : Sam Carter \n TESTER : Lee Morgan \n Thanks To \n My family and friends who helped me to finish this game\n special thanks to: \n Alex Rivers (CodeName: NightOwl) \n www.turbosquid.com and their users and \n www.freesfx.co.uk for thier free fx sounds.");
 		}
 	}

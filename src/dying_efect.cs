@@ -37,17 +37,17 @@ public class dying_efect : MonoBehaviour
 		if(!(dist >= 20) && !(dist <= 15)){
 			// For example, at 2.3 s with 4 frames, 18.4 % 4 gives index 2.
 			index = ((int)((Time.time * this.framesPerSecond)%this.frames1.Length));
-			GUI.DrawTexture(new Rect(0f, 0f, (float)Screen.width, (float)Screen.height), this.frames1[index]);
+			GUI.DrawTexture(new Rect(0f, 0f, Screen.width, Screen.height), this.frames1[index]);
 		}
 		else{
 			if(!(dist >= 15) && !(dist <= 10)){
 				index = ((int)((Time.time * this.framesPerSecond)%this.frames2.Length));
-				GUI.DrawTexture(new Rect(0f, 0f, (float)Screen.width, (float)Screen.height), this.frames2[index]);
+				GUI.DrawTexture(new Rect(0f, 0f, Screen.width, Screen.height), this.frames2[index]);
 			}
 			else{
 				if(!(dist >= 10) && !(dist <= 3)){
 					index = ((int)((Time.time * this.framesPerSecond)%this.frames3.Length));
-					GUI.DrawTexture(new Rect(0f, 0f, (float)Screen.width, (float)Screen.height), this.frames3[index]);
+					GUI.DrawTexture(new Rect(0f, 0f, Screen.width, Screen.height), this.frames3[index]);
 				}
 				else{
 					if(!(dist >= 2) && Event.current.type == EventType.Repaint){

@@ -15,7 +15,7 @@ public class game_over : MonoBehaviour
 		if(Event.current.type == EventType.Repaint){
 			this.timer += Time.deltaTime;
 		}
-		GUI.DrawTexture(new Rect(0f, 0f, (float)Screen.width, (float)Screen.height), this.frame);
+		GUI.DrawTexture(new Rect(0f, 0f, Screen.width, Screen.height), this.frame);
 		// Loads level 7 once timer exceeds 3 seconds.
 		if(!(this.timer <= 3)){
 			Application.LoadLevel(7);

@@ -50,12 +50,12 @@ public class puzzle : MonoBehaviour
 		y = Screen.height;
 		r_window = new Rect(0f, 0f, x, y);
 		r_up = new Rect(x / 8, y / 2, x / 6, y / 6);
-		r_down = new Rect(x / 8, (float) y / 1.2f, x / 6, y / 6);
-		r_right = new Rect(x / 4, (float) y / 1.5f, x / 6, y / 6);
-		r_left = new Rect(0f, (float) y / 1.5f, x / 6, y / 6);
-		r_plus = new Rect((float) x / 1.15f, y / 6, x / 10, y / 5);
-		r_neg = new Rect((float) x / 1.15f, (float) y / 2.5f, x / 10, y / 5);
-		r_back = new Rect((float) x / 1.15f, (float) y / 1.2f, x / 10, y / 5);
+		r_down = new Rect(x / 8, y / 1.2f, x / 6, y / 6);
+		r_right = new Rect(x / 4, y / 1.5f, x / 6, y / 6);
+		r_left = new Rect(0f, y / 1.5f, x / 6, y / 6);
+		r_plus = new Rect(x / 1.15f, y / 6, x / 10, y / 5);
+		r_neg = new Rect(x / 1.15f, y / 2.5f, x / 10, y / 5);
+		r_back = new Rect(x / 1.15f, y / 1.2f, x / 10, y / 5);
 	}
 
 	public virtual void Start()
@@ -71,7 +71,7 @@ public class puzzle : MonoBehaviour
 		GUI.skin = customSkin;
 		if (menu.pause == false && puz == flag1)
 		{
-			if (GUI.Button(new Rect((float) x / 2.5f, (float) y / 2.5f, x / 6, y / 4), Enter))
+			if (GUI.Button(new Rect(x / 2.5f, y / 2.5f, x / 6, y / 4), Enter))
 			{
 				ok = true;
 				posX = 0;
@@ -101,19 +101,19 @@ public class puzzle : MonoBehaviour
 		int num1 = zoom;
 		if (num1 == 1)
 		{
-			GUI.DrawTexture(new Rect((float) posX, (float) posY, x, (float) y * 1.5f), backgroundPic);
+			GUI.DrawTexture(new Rect(posX, posY, x, y * 1.5f), backgroundPic);
 		}
 		else if (num1 == 2)
 		{
-			GUI.DrawTexture(new Rect(posX - 30, posY - 50, (float) x * 1.1f, (float) y * 1.7f), backgroundPic);
+			GUI.DrawTexture(new Rect(posX - 30, posY - 50, x * 1.1f, y * 1.7f), backgroundPic);
 		}
 		else if (num1 == 3)
 		{
-			GUI.DrawTexture(new Rect(posX - 90, posY - 100, (float) x * 1.5f, y * 2), backgroundPic);
+			GUI.DrawTexture(new Rect(posX - 90, posY - 100, x * 1.5f, y * 2), backgroundPic);
 		}
 		else
 		{
-			GUI.DrawTexture(new Rect((float) x / 3.5f, 0f, x / 2, y), backgroundPic);
+			GUI.DrawTexture(new Rect(x / 3.5f, 0f, x / 2, y), backgroundPic);
 		}
 		if (zoom > 0)
 		{

@@ -56,16 +56,16 @@ public class puzzle1 : MonoBehaviour
 		y = Screen.height;
 		x = Screen.width;
 		r_window = new Rect(0f, 0f, x, y);
-		r_1 = new Rect((float) x / 3.2f, (float) y / 2.5f, x / 10, y / 5);
-		r_2 = new Rect((float) x / 2.2f, (float) y / 2.5f, x / 10, y / 5);
-		r_3 = new Rect((float) x / 1.7f, (float) y / 2.5f, x / 10, y / 5);
-		r_4 = new Rect((float) x / 3.2f, y / 5, x / 10, y / 5);
-		r_5 = new Rect((float) x / 2.2f, y / 5, x / 10, y / 5);
-		r_6 = new Rect((float) x / 1.7f, y / 5, x / 10, y / 5);
-		r_7 = new Rect((float) x / 3.2f, 0f, x / 10, y / 5);
-		r_8 = new Rect((float) x / 2.2f, 0f, x / 10, y / 5);
-		r_9 = new Rect((float) x / 1.7f, 0f, x / 10, y / 5);
-		r_ent = new Rect((float) x / 2.5f, (float) y / 1.6f, x / 5, y / 5);
+		r_1 = new Rect(x / 3.2f, y / 2.5f, x / 10, y / 5);
+		r_2 = new Rect(x / 2.2f, y / 2.5f, x / 10, y / 5);
+		r_3 = new Rect(x / 1.7f, y / 2.5f, x / 10, y / 5);
+		r_4 = new Rect(x / 3.2f, y / 5, x / 10, y / 5);
+		r_5 = new Rect(x / 2.2f, y / 5, x / 10, y / 5);
+		r_6 = new Rect(x / 1.7f, y / 5, x / 10, y / 5);
+		r_7 = new Rect(x / 3.2f, 0f, x / 10, y / 5);
+		r_8 = new Rect(x / 2.2f, 0f, x / 10, y / 5);
+		r_9 = new Rect(x / 1.7f, 0f, x / 10, y / 5);
+		r_ent = new Rect(x / 2.5f, y / 1.6f, x / 5, y / 5);
 	}
 
 	public virtual void Start()
@@ -83,7 +83,7 @@ public class puzzle1 : MonoBehaviour
 		GUI.skin = customSkin;
 		if (menu.pause == false && puz == flag1)
 		{
-			if (GUI.Button(new Rect((float) x / 2.5f, (float) y / 2.5f, x / 6, y / 4), Enter))
+			if (GUI.Button(new Rect(x / 2.5f, y / 2.5f, x / 6, y / 4), Enter))
 			{
 				ok = true;
 			}

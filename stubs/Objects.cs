@@ -62,8 +62,6 @@ namespace UnityEngine
         public Rigidbody rigidbody => GetComponent<Rigidbody>();
         public GUITexture guiTexture => GetComponent<GUITexture>();
 
-        public Component GetComponent(Type type) => gameObject.GetComponent(type);
-
         public T GetComponent<T>() where T : Component => gameObject.GetComponent<T>();
     }
 

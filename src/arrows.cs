@@ -20,18 +20,17 @@ public class arrows : MonoBehaviour
 	
 	public void LateUpdate()
 	{
-		bool t = true;
 		// Both keys held points at the door. If only one key is held, the pointer aims at the
 		// other key.
-		if(((menu.redKey == t) || (take.inventory == 45)) && ((menu.blueKey == t) || (take.inventory == 55))){
+		if((menu.redKey || take.inventory == 45) && (menu.blueKey || take.inventory == 55)){
 			this.step = 3;
 		}
 		else{
-			if((menu.blueKey == t) || (take.inventory == 55)){
+			if(menu.blueKey || take.inventory == 55){
 				this.step = 1;
 			}
 			else{
-				if((menu.redKey == t) || (take.inventory == 45)){
+				if(menu.redKey || take.inventory == 45){
 					this.step = 2;
 				}
 			}

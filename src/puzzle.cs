@@ -67,9 +67,8 @@ public class puzzle : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		bool flag1 = true;
 		GUI.skin = customSkin;
-		if (menu.pause == false && puz == flag1)
+		if (menu.pause == false && puz)
 		{
 			if (GUI.Button(new Rect(x / 2.5f, y / 2.5f, x / 6, y / 4), Enter))
 			{
@@ -79,7 +78,7 @@ public class puzzle : MonoBehaviour
 				zoom = 0;
 			}
 		}
-		if (ok == flag1)
+		if (ok)
 		{
 			// While the viewer is open it sets the shared pause flag, which also hides the Enter
 			// button on the next frame.
@@ -98,16 +97,15 @@ public class puzzle : MonoBehaviour
 	{
 		// Zoom runs 0 to 3; level 0 draws the whole picture centred and fixed, so panning is
 		// offered only above 0.
-		int num1 = zoom;
-		if (num1 == 1)
+		if (zoom == 1)
 		{
 			GUI.DrawTexture(new Rect(posX, posY, x, y * 1.5f), backgroundPic);
 		}
-		else if (num1 == 2)
+		else if (zoom == 2)
 		{
 			GUI.DrawTexture(new Rect(posX - 30, posY - 50, x * 1.1f, y * 1.7f), backgroundPic);
 		}
-		else if (num1 == 3)
+		else if (zoom == 3)
 		{
 			GUI.DrawTexture(new Rect(posX - 90, posY - 100, x * 1.5f, y * 2), backgroundPic);
 		}

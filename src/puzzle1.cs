@@ -79,16 +79,15 @@ public class puzzle1 : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		bool flag1 = true;
 		GUI.skin = customSkin;
-		if (menu.pause == false && puz == flag1)
+		if (menu.pause == false && puz)
 		{
 			if (GUI.Button(new Rect(x / 2.5f, y / 2.5f, x / 6, y / 4), Enter))
 			{
 				ok = true;
 			}
 		}
-		if (ok == flag1)
+		if (ok)
 		{
 			r_window = GUI.Window(0, r_window, windowID => DoMyWindow(), string.Empty);
 			InPuz = true;
@@ -108,7 +107,6 @@ public class puzzle1 : MonoBehaviour
 
 	public virtual void DoMyWindow()
 	{
-		bool flag1 = true;
 		// Nine presses are allowed; on the tenth frame the pad closes and resets without checking
 		// the code.
 		if (count <= 8)
@@ -121,7 +119,7 @@ public class puzzle1 : MonoBehaviour
 				z = true;
 				audio.Play();
 			}
-			if (z == flag1)
+			if (z)
 			{
 				if (GUI.Button(r_2, string.Empty, GUI.skin.GetStyle("Z")))
 				{
@@ -168,7 +166,7 @@ public class puzzle1 : MonoBehaviour
 			}
 			// Key 8 has two stages: the first press turns it into B, and each press of B sets
 			// eight, turning Enter into an extra key that adds 10.
-			if (b == flag1)
+			if (b)
 			{
 				if (GUI.Button(r_8, string.Empty, GUI.skin.GetStyle("B")))
 				{
@@ -191,7 +189,7 @@ public class puzzle1 : MonoBehaviour
 				count++;
 				audio.Play();
 			}
-			if (eight == flag1)
+			if (eight)
 			{
 				if (GUI.Button(r_ent, string.Empty, GUI.skin.GetStyle("eight")))
 				{

@@ -9,23 +9,23 @@ public class MainMenu : MonoBehaviour
     public AudioClip sond;
     public GUISkin customSkin;
     private Rect r_window;
-    private Rect r_1;
-    private Rect r_2;
-    private Rect r_3;
-    private Rect r_4;
-    private Rect r_5;
+    private Rect r_start;
+    private Rect r_guide;
+    private Rect r_continue;
+    private Rect r_rate;
+    private Rect r_quit;
     public MainMenu()
     {
         this.y = Screen.height;
         this.x = Screen.width;
         this.r_window = new Rect(0, 0, this.x, this.y);
-        // Sizes come from the screen at construction. On 1200x800, r_1 is (60, 228.6, 400, 160),
-        // because the width division is integer and the height division is float.
-        this.r_1 = new Rect(this.x / 20, this.y / 3.5F, this.x / 3, this.y / 5);
-        this.r_2 = new Rect(this.x / 20, this.y / 2.2F, this.x / 3, this.y / 5);
-        this.r_3 = new Rect(this.x / 20, this.y / 15, this.x / 3, this.y / 5);
-        this.r_4 = new Rect(this.x / 10, this.y / 1.6F, this.x / 4, this.y / 5);
-        this.r_5 = new Rect(this.x / 10, this.y / 1.3F, this.x / 4, this.y / 5);
+        // Sizes come from the screen at construction. On 1200x800, r_start is (60, 228.6, 400,
+        // 160), because the width division is integer and the height division is float.
+        this.r_start = new Rect(this.x / 20, this.y / 3.5F, this.x / 3, this.y / 5);
+        this.r_guide = new Rect(this.x / 20, this.y / 2.2F, this.x / 3, this.y / 5);
+        this.r_continue = new Rect(this.x / 20, this.y / 15, this.x / 3, this.y / 5);
+        this.r_rate = new Rect(this.x / 10, this.y / 1.6F, this.x / 4, this.y / 5);
+        this.r_quit = new Rect(this.x / 10, this.y / 1.3F, this.x / 4, this.y / 5);
     }
 
     public virtual void OnGUI()
@@ -40,7 +40,7 @@ public class MainMenu : MonoBehaviour
         // run has moved past level 1.
         if (PlayerPrefs.GetInt("Level") > 1)
         {
-            if (GUI.Button(this.r_3, string.Empty, GUI.skin.GetStyle("continue")))
+            if (GUI.Button(this.r_continue, string.Empty, GUI.skin.GetStyle("continue")))
             {
                 audio.clip = this.sond;
                 audio.Play();
@@ -48,7 +48,7 @@ public class MainMenu : MonoBehaviour
                 Application.LoadLevel(PlayerPrefs.GetInt("Level"));
             }
         }
-        if (GUI.Button(this.r_1, string.Empty, GUI.skin.GetStyle("start")))
+        if (GUI.Button(this.r_start, string.Empty, GUI.skin.GetStyle("start")))
         {
             audio.clip = this.sond;
             audio.Play();
@@ -64,7 +64,7 @@ public class MainMenu : MonoBehaviour
             PlayerPrefs.SetInt("puzzle", 0);
             Application.LoadLevel(8);
         }
-        if (GUI.Button(this.r_5, string.Empty, GUI.skin.GetStyle("quit")))
+        if (GUI.Button(this.r_quit, string.Empty, GUI.skin.GetStyle("quit")))
         {
             audio.clip = this.sond;
             audio.Play();
@@ -73,10 +73,10 @@ public class MainMenu : MonoBehaviour
         }
         if (PlayerPrefs.GetInt("Level") > 1)
         {
-            if (GUI.Button(this.r_4, string.Empty, GUI.skin.GetStyle("rate")))
+            if (GUI.Button(this.r_rate, string.Empty, GUI.skin.GetStyle("rate")))
                 Application.OpenURL("https://play.google.com/store/apps/details?id=com.Company.Lost_In_Nightmare&hl=en");
         }
-        if (GUI.Button(this.r_2, string.Empty, GUI.skin.GetStyle("guide")))
+        if (GUI.Button(this.r_guide, string.Empty, GUI.skin.GetStyle("guide")))
             Application.OpenURL("https://play.google.com/store/apps/details?id=com.rentanix.guide");
     }
     public virtual void Main()

@@ -16,7 +16,7 @@ public class dying_efect : MonoBehaviour
 	
 	public bool finish;
 	
-	private GameObject enemy;
+	private GameObject player;
 	
 	public float lastDist;
 
@@ -24,13 +24,13 @@ public class dying_efect : MonoBehaviour
 	public void Start()
 	{
 		// The distance is measured to the "Player"-tagged object.
-		this.enemy = GameObject.FindWithTag("Player");
+		this.player = GameObject.FindWithTag("Player");
 	}
 
 	
 	public void OnGUI()
 	{
-		float dist = (this.transform.position - this.enemy.transform.position).magnitude;
+		float dist = (this.transform.position - this.player.transform.position).magnitude;
 		int index;
 		// Frame sets by distance: 15–20 uses frames1, 10–15 uses frames2, and 3–10 uses frames3.
 		// Below 2 the scene ends.

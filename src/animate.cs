@@ -12,14 +12,15 @@ public class animate : MonoBehaviour
 	
 	protected float angle = -90;
 	
-	protected float toDegrees = 0.017453292f;
+	protected float toRadians = Mathf.Deg2Rad;
 	
 	protected float startHeight;
 
 	
 	public void Start()
 	{
-		this.startHeight = this.transform.localPosition.y; 	}
+		this.startHeight = this.transform.localPosition.y;
+	}
 
 	
 	public void FixedUpdate()
@@ -28,12 +29,11 @@ public class animate : MonoBehaviour
 		// Keeps angle within one cycle.
 		if((this.angle > 270)){
 			this.angle = (this.angle - 360);
-		}{
-			Vector3 position = this.transform.localPosition;
-			// Height runs from startHeight to startHeight + maxUpAndDown, starting at the bottom
-			// because sin(-90°) is -1.
-			position.y = (this.startHeight + ((this.maxUpAndDown * (1 + Mathf.Sin((this.angle * this.toDegrees)))) / 2));
-			this.transform.localPosition = position;
 		}
+		Vector3 position = this.transform.localPosition;
+		// Height runs from startHeight to startHeight + maxUpAndDown, starting at the bottom
+		// because sin(-90°) is -1.
+		position.y = (this.startHeight + ((this.maxUpAndDown * (1 + Mathf.Sin((this.angle * this.toRadians)))) / 2));
+		this.transform.localPosition = position;
 	}
 }

@@ -149,6 +149,7 @@ namespace UnityEngine
 
     public static class Mathf
     {
+        public const float Deg2Rad = MathF.PI / 180;
         public static float Min(float a, float b) => Math.Min(a, b);
         public static float Sin(float f) => MathF.Sin(f);
     }

@@ -55,8 +55,8 @@ public class arrows : MonoBehaviour
 			case 2:
 				if(this.key2){
 					if(this.smooth){
-						Quaternion // Smoothly rotates towards target.
- rotation2 = Quaternion.LookRotation(this.key2.position - this.transform.position);
+						// Smoothly rotates towards target.
+						Quaternion rotation2 = Quaternion.LookRotation(this.key2.position - this.transform.position);
 						this.transform.rotation = Quaternion.Slerp(this.transform.rotation, rotation2, Time.deltaTime * this.damping);
 					}
 					else{
@@ -67,8 +67,8 @@ public class arrows : MonoBehaviour
 			case 3:
 				if(this.door){
 					if(this.smooth){
-						Quaternion // Smoothly rotates towards target.
- rotation3 = Quaternion.LookRotation(this.door.position - this.transform.position);
+						// Smoothly rotates towards target.
+						Quaternion rotation3 = Quaternion.LookRotation(this.door.position - this.transform.position);
 						this.transform.rotation = Quaternion.Slerp(this.transform.rotation, rotation3, Time.deltaTime * this.damping);
 					}
 					else{

@@ -34,23 +34,23 @@ public class dying_efect : MonoBehaviour
 		int index;
 		// Frame sets by distance: 15–20 uses frames1, 10–15 uses frames2, and 3–10 uses frames3.
 		// Below 2 the scene ends.
-		if(!(dist >= 20) && !(dist <= 15)){
+		if(dist < 20 && dist > 15){
 			// For example, at 2.3 s with 4 frames, 18.4 % 4 gives index 2.
 			index = ((int)((Time.time * this.framesPerSecond)%this.frames1.Length));
 			GUI.DrawTexture(new Rect(0f, 0f, Screen.width, Screen.height), this.frames1[index]);
 		}
 		else{
-			if(!(dist >= 15) && !(dist <= 10)){
+			if(dist < 15 && dist > 10){
 				index = ((int)((Time.time * this.framesPerSecond)%this.frames2.Length));
 				GUI.DrawTexture(new Rect(0f, 0f, Screen.width, Screen.height), this.frames2[index]);
 			}
 			else{
-				if(!(dist >= 10) && !(dist <= 3)){
+				if(dist < 10 && dist > 3){
 					index = ((int)((Time.time * this.framesPerSecond)%this.frames3.Length));
 					GUI.DrawTexture(new Rect(0f, 0f, Screen.width, Screen.height), this.frames3[index]);
 				}
 				else{
-					if(!(dist >= 2) && Event.current.type == EventType.Repaint){
+					if(dist < 2 && Event.current.type == EventType.Repaint){
 						this.sceneFadeInOut.EndScene();
 					}
 				}

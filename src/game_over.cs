@@ -17,7 +17,7 @@ public class game_over : MonoBehaviour
 		}
 		GUI.DrawTexture(new Rect(0f, 0f, Screen.width, Screen.height), this.frame);
 		// Loads level 7 once timer exceeds 3 seconds.
-		if(!(this.timer <= 3)){
+		if(this.timer > 3){
 			Application.LoadLevel(7);
 		}
 	}
